@@ -1,0 +1,65 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class EnterCar3 : MonoBehaviour
+{
+
+    public GameObject vehicle;
+    public GameObject Player;
+    public GameObject PlayerBackup;
+    public GameObject Pcam1;
+    public GameObject carcam2;
+    public GameObject Ccontrol;
+    public GameObject Pcontrol;
+    public GameObject joy;
+    public GameObject Fbtn;
+    private bool inVehicle;
+    public GameObject EnterB;
+    public GameObject ExitB;
+
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+	// Update is called once per frame
+	void Update()
+	{
+	}
+
+	/// <summary>
+	/// Hands control from the player on foot to the vehicle. Unlike the other entry scripts, this
+	/// one leaves the MapMarker as it is.
+	/// </summary>
+	public void CarEnter()
+	{
+        Fbtn.SetActive(false);
+        carenter4.EHide = true;
+        // Each entry script writes its own value here, and ExitCar sets it back to 0.
+        HeroController.vehicletaken = 1;
+        ExitB.SetActive(true);
+        EnterB.SetActive(false);
+        PlayerBackup.SetActive(true);
+        vehicle.GetComponent<Rigidbody>().isKinematic = false;
+        // The player is parented before being hidden, so it rides along with the vehicle until its
+        // parent is cleared.
+        Player.transform.parent = vehicle.transform;
+        vehicle.gameObject.GetComponent<CharterScript>().enabled = false;
+        vehicle.gameObject.GetComponent<carenter4>().enabled = true;
+        Player.SetActive(false);
+        inVehicle = true;
+        Pcam1.SetActive(false);
+        carcam2.SetActive(true);
+        Pcontrol.SetActive(false);
+        vehicle.GetComponent<RCCCarControllerV2>().enabled = true;
+        // Children 0 to 3 and 5 are shown, and child 4 of Ccontrol is left as it is.
+        Ccontrol.transform.GetChild(0).GetComponent<Image>().enabled = true;
+        Ccontrol.transform.GetChild(1).GetComponent<Image>().enabled = true;
+        Ccontrol.transform.GetChild(2).GetComponent<Image>().enabled = true;
+        Ccontrol.transform.GetChild(3).GetComponent<Image>().enabled = true;
+        Ccontrol.transform.GetChild(5).GetComponent<Image>().enabled = true;
+
+        joy.SetActive(false);
+    }
+
+}
