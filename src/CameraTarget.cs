@@ -4,6 +4,11 @@ using UnityEngine;
 public class CameraTarget : MonoBehaviour
 {
 	public Transform m_TargetOffset;
+	/// <summary>
+	/// The look points on foot and in flight, which HeroController's messages switch between.
+	/// </summary>
+	public Transform m_FootTarget;
+	public Transform m_FlyTarget;
 
 	/// <summary>
 	/// LateUpdate aims the camera after this frame's Update movement of the target.
@@ -11,5 +16,23 @@ public class CameraTarget : MonoBehaviour
 	void LateUpdate()
 	{
 		transform.LookAt(m_TargetOffset);
+	}
+
+	void f_herostart()
+	{
+		m_TargetOffset = m_FootTarget;
+	}
+
+	void f_herofly()
+	{
+		m_TargetOffset = m_FlyTarget;
+	}
+
+	/// <summary>
+	/// Sent on landing: back to the on-foot point.
+	/// </summary>
+	void SetTar2()
+	{
+		m_TargetOffset = m_FootTarget;
 	}
 }

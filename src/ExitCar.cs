@@ -53,7 +53,7 @@ public class ExitCar : MonoBehaviour {
         transform.GetComponent<MapMarker>().isActive = true;
         HeroController.vehicletaken = 0;
         vehicle.GetComponent<RCCCarControllerV2>().enabled = false;
-        // ExitB is hidden, but EnterB is not shown again here.
+        EnterB.SetActive(true);
         ExitB.SetActive(false);
 
         Player.SetActive(true);

@@ -385,9 +385,7 @@ public class HeroController : MonoBehaviour
 			}
 
 		}
-		// This loop covers the "Enemy" tag a second time; "BEnemy" targets are not faced for this
-		// kick.
-		foreach (GameObject e in enemies) {
+		foreach (GameObject e in benemies) {
 			if (Vector3.Distance (e.transform.position, transform.position) <= e.GetComponent<UnityEngine.AI.NavMeshAgent> ().stoppingDistance && e != null) {
 				transform.LookAt (new Vector3 (e.transform.position.x, e.transform.position.y-0.15f, e.transform.position.z));
 
@@ -418,8 +416,7 @@ public class HeroController : MonoBehaviour
 			}
 
 		}
-		// As in kickBtn, the "Enemy" list is walked twice here and the "BEnemy" list not at all.
-		foreach (GameObject e in enemies) {
+		foreach (GameObject e in benemies) {
 			if (Vector3.Distance (e.transform.position, transform.position) <= e.GetComponent<UnityEngine.AI.NavMeshAgent> ().stoppingDistance && e != null) {
 				transform.LookAt (new Vector3 (e.transform.position.x, e.transform.position.y - 0.15f, e.transform.position.z));
 
