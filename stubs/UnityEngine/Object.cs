@@ -106,7 +106,7 @@ namespace UnityEngine
 			Call("Awake", null, out _);
 		}
 
-		internal bool Running => enabled && !destroyed && gameObject.activeInHierarchy;
+		internal bool Running => enabled && gameObject.activeInHierarchy;
 
 		internal override Component Copy()
 		{
@@ -219,6 +219,8 @@ namespace UnityEngine
 		{
 			foreach (Transform child in transform)
 				child.gameObject.Remove();
+			foreach (Component c in components)
+				c.destroyed = true;
 			destroyed = true;
 			transform.parent = null;
 			Host.objects.Remove(this);
