@@ -45,7 +45,7 @@ public class EnemySpawner3 : MonoBehaviour
 
 			// The distance limit here is 1 unit. If the point is that close to the player, or
 			// there is no player, the enemy goes to the next point instead, or to the previous one
-			// when this is the last point.
+			// when this is the last point (the same point when it is the only one).
 			if (Player != null && Vector3.Distance(spawnObjects[currentSpawnPosition].transform.position, Player.transform.position) > 1)
 			{
 				GameObject enemy = (GameObject)Instantiate(enemies[random], spawnObjects[currentSpawnPosition].transform.position, spawnObjects[currentSpawnPosition].transform.rotation);
@@ -58,13 +58,13 @@ public class EnemySpawner3 : MonoBehaviour
 			}
 			else
 			{
-				GameObject enemy = (GameObject)Instantiate(enemies[random], spawnObjects[currentSpawnPosition - 1].transform.position, spawnObjects[currentSpawnPosition - 1].transform.rotation);
+				GameObject enemy = (GameObject)Instantiate(enemies[random], spawnObjects[Mathf.Max(currentSpawnPosition - 1, 0)].transform.position, spawnObjects[Mathf.Max(currentSpawnPosition - 1, 0)].transform.rotation);
 				enemy.transform.parent = enemyParent.transform;
 			}
 
 			if (randomSpawnPositions)
 			{
-				currentSpawnPosition = Random.Range(0, spawnObjects.Length - 1);
+				currentSpawnPosition = Random.Range(0, spawnObjects.Length);
 			}
 
 			yield return new WaitForSeconds(spawnWait);

@@ -148,7 +148,7 @@ public class HeroController : MonoBehaviour
 			transform.GetComponent<Animator> ().SetBool ("isReact", false);
 			transform.GetComponent<Animator> ().SetBool ("isidle", true);
 			// The check runs every frame, so this coroutine is started again on each frame while
-			// the target stays met.
+			// the target stays met; only the first start runs, as it sets islevelcomplete.
 			StartCoroutine("LevelComplete");
 		}
 
@@ -621,6 +621,10 @@ public class HeroController : MonoBehaviour
 	/// the dialog.
 	/// </summary>
 	IEnumerator LevelComplete(){
+		if (islevelcomplete) {
+			yield break;
+		}
+		islevelcomplete = true;
 		yield return  new WaitForSeconds (0.01f);
 		btns.SetActive (false);
 		joysticks.SetActive (false);

@@ -61,6 +61,24 @@ public class JobTests
 	}
 
 	[Theory]
+	[InlineData(typeof(EnemySpawner1), "B spawn position")]
+	[InlineData(typeof(EnemySpawner2), "Police spawn position")]
+	[InlineData(typeof(EnemySpawner3), "Police spawn position")]
+	[InlineData(typeof(EnemySpawner4), "T spawn position")]
+	[InlineData(typeof(EnemySpawner5), "Gun spawn position")]
+	public void SpawnerWithOnePointAndNoPlayerUsesThatPoint(Type type, string pointTag)
+	{
+		Host.Clear();
+		Level.Make("Point", pointTag, null).transform.position = new Vector3(7, 0, 0);
+		GameObject prefab = Host.Prefab("Enemy");
+		prefab.tag = "Enemy";
+		dynamic spawner = Level.Make("Spawner", null, null, type).GetComponent<MonoBehaviour>();
+		(spawner.enemies, spawner.eneCount) = (new[] { prefab }, 2);
+		Level.Run(3);
+		Assert.Equal(new[] { 7f, 7f }, GameObject.FindGameObjectsWithTag("Enemy").Select(e => e.transform.position.x));
+	}
+
+	[Theory]
 	[InlineData(typeof(EnterCar), typeof(carenter1), 5, true)]
 	[InlineData(typeof(EnterCar1), typeof(carenter2), 2, true)]
 	[InlineData(typeof(EnterCar2), typeof(carenter3), 4, true)]
@@ -179,6 +197,10 @@ public class JobTests
 		Assert.Equal(kills, HeroController.KilledEnemyCount);
 		Assert.Equal(completes, level.successDialog.activeSelf);
 		Assert.Equal(completes ? 0 : 1, Time.timeScale);
+		level.successDialog.SetActive(false);
+		Time.timeScale = 1;
+		Level.Run(1);
+		Assert.False(level.successDialog.activeSelf);
 	}
 
 	[Fact]

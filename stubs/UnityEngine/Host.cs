@@ -1,7 +1,7 @@
 // Stand-in for Unity's engine, which can't run here: the host's part of Unity's player loop
-// (Host) and the static services that the game's scripts call (Time, Application, Random, Debug,
-// Cursor, WaitForSeconds). A host builds a scene with new GameObject and AddComponent, then calls
-// Host.Frame for each frame.
+// (Host) and the static services that the game's scripts call (Time, Application, Random, Mathf,
+// Debug, Cursor, WaitForSeconds). A host builds a scene with new GameObject and AddComponent,
+// then calls Host.Frame for each frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -111,6 +111,11 @@ namespace UnityEngine
 
 		/// <summary>From min up to, but not including, max.</summary>
 		public static int Range(int min, int max) => max > min ? random.Next(min, max) : min;
+	}
+
+	public static class Mathf
+	{
+		public static int Max(int a, int b) => Math.Max(a, b);
 	}
 
 	/// <summary>Waits in scaled time, so it stalls while Time.timeScale is 0.</summary>
