@@ -48,17 +48,17 @@ public class EnemySpawner2 : MonoBehaviour
 			// (the same point when it is the only one).
 			if (Player != null && Vector3.Distance(spawnObjects[currentSpawnPosition].transform.position, Player.transform.position) > 10)
 			{
-				GameObject enemy = (GameObject)Instantiate(enemies[random], spawnObjects[currentSpawnPosition].transform.position, spawnObjects[currentSpawnPosition].transform.rotation);
+				GameObject enemy = Instantiate(enemies[random], spawnObjects[currentSpawnPosition].transform.position, spawnObjects[currentSpawnPosition].transform.rotation);
 				enemy.transform.parent = enemyParent.transform;
 			}
 			else if (currentSpawnPosition != (spawnObjects.Length - 1))
 			{
-				GameObject enemy = (GameObject)Instantiate(enemies[random], spawnObjects[currentSpawnPosition + 1].transform.position, spawnObjects[currentSpawnPosition + 1].transform.rotation);
+				GameObject enemy = Instantiate(enemies[random], spawnObjects[currentSpawnPosition + 1].transform.position, spawnObjects[currentSpawnPosition + 1].transform.rotation);
 				enemy.transform.parent = enemyParent.transform;
 			}
 			else
 			{
-				GameObject enemy = (GameObject)Instantiate(enemies[random], spawnObjects[Mathf.Max(currentSpawnPosition - 1, 0)].transform.position, spawnObjects[Mathf.Max(currentSpawnPosition - 1, 0)].transform.rotation);
+				GameObject enemy = Instantiate(enemies[random], spawnObjects[Mathf.Max(currentSpawnPosition - 1, 0)].transform.position, spawnObjects[Mathf.Max(currentSpawnPosition - 1, 0)].transform.rotation);
 				enemy.transform.parent = enemyParent.transform;
 			}
 

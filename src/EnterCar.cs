@@ -44,11 +44,11 @@ public class EnterCar : MonoBehaviour
         ExitB.SetActive(true);
         PlayerBackup.SetActive(true);
 
-        vehicle.gameObject.GetComponent<CharterScript>().enabled = false;
+        vehicle.GetComponent<CharterScript>().enabled = false;
         // The player is parented before being hidden, so it rides along with the vehicle until
         // ExitCar clears the parent.
         Player.transform.parent = vehicle.transform;
-        vehicle.gameObject.GetComponent<carenter1>().enabled = true;
+        vehicle.GetComponent<carenter1>().enabled = true;
         Player.SetActive(false);
         inVehicle = true;
         Pcam1.SetActive(false);

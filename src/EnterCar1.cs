@@ -46,8 +46,8 @@ public class EnterCar1 : MonoBehaviour
         // The player is parented before being hidden, so it rides along with the vehicle until its
         // parent is cleared.
         Player.transform.parent = vehicle.transform;
-        vehicle.gameObject.GetComponent<carenter2>().enabled = true;
-        vehicle.gameObject.GetComponent<CharterScript>().enabled = false;
+        vehicle.GetComponent<carenter2>().enabled = true;
+        vehicle.GetComponent<CharterScript>().enabled = false;
         Player.SetActive(false);
         inVehicle = true;
         Pcam1.SetActive(false);

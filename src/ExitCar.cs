@@ -60,7 +60,7 @@ public class ExitCar : MonoBehaviour {
         // Clearing the parent leaves the player at the vehicle's current world position.
         Player.transform.parent = null;
         PlayerBackup.SetActive(false);
-        vehicle.gameObject.GetComponent<carenter1>().enabled = false;
+        vehicle.GetComponent<carenter1>().enabled = false;
         inVehicle = false;
         Pcam1.SetActive(true);
         carcam2.SetActive(false);

@@ -529,7 +529,7 @@ public class HeroController : MonoBehaviour
 			// Each counted contact removes exactly one life from the enemy. The blood effect
 			// spawns 1 unit above the enemy and is destroyed after 1 second.
 			hit.gameObject.GetComponent<EnemyController> ().enemylifecount--;
-			GameObject particle = Instantiate (hit.gameObject.GetComponent<EnemyController> ().bloodparticles,new Vector3(hit.transform.position.x, hit.transform.position.y+1f, hit.transform.position.z), hit.transform.rotation) as GameObject;
+			GameObject particle = Instantiate (hit.gameObject.GetComponent<EnemyController> ().bloodparticles,new Vector3(hit.transform.position.x, hit.transform.position.y+1f, hit.transform.position.z), hit.transform.rotation);
 			Destroy (particle, 1f);
 		} 
 
@@ -587,8 +587,8 @@ public class HeroController : MonoBehaviour
 	/// </summary>
 	IEnumerator start(){
 		yield return new WaitForSeconds (10f);
-		c1.gameObject.GetComponent<CharterScript> ().enabled = true;
-		c2.gameObject.GetComponent<CharterScript> ().enabled = true;
+		c1.GetComponent<CharterScript> ().enabled = true;
+		c2.GetComponent<CharterScript> ().enabled = true;
 	}
 
 	/// <summary>

@@ -35,7 +35,7 @@ public class firekill : MonoBehaviour {
         if (hit.gameObject.CompareTag("walkers"))
         {
           
-            GameObject firemo = Instantiate(fireBall, transform.position, transform.rotation) as GameObject;
+            Instantiate(fireBall, transform.position, transform.rotation);
             hit.gameObject.GetComponent<Animation>().Play("death");
             // The coroutine runs on this projectile, so destroying it within 3 s leaves Dialog
             // unset.
@@ -46,7 +46,7 @@ public class firekill : MonoBehaviour {
         // Traffic hits explode and stop the object but never fail the level.
         if (hit.gameObject.CompareTag("traffic"))
         {
-            GameObject firemo = Instantiate(fireBall, transform.position, transform.rotation) as GameObject;
+            Instantiate(fireBall, transform.position, transform.rotation);
             Debug.Log(hit.transform.name);
             hit.gameObject.GetComponent<CharterScript>().enabled = false;
             
