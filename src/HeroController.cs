@@ -385,9 +385,9 @@ public class HeroController : MonoBehaviour
 			}
 
 		}
-		foreach (GameObject e in benemies) {
-			if (Vector3.Distance (e.transform.position, transform.position) <= e.GetComponent<UnityEngine.AI.NavMeshAgent> ().stoppingDistance && e != null) {
-				transform.LookAt (new Vector3 (e.transform.position.x, e.transform.position.y-0.15f, e.transform.position.z));
+		foreach (GameObject benemy in benemies) {
+			if (Vector3.Distance (benemy.transform.position, transform.position) <= benemy.GetComponent<UnityEngine.AI.NavMeshAgent> ().stoppingDistance && benemy != null) {
+				transform.LookAt (new Vector3 (benemy.transform.position.x, benemy.transform.position.y-0.15f, benemy.transform.position.z));
 
 
 			}
@@ -416,9 +416,9 @@ public class HeroController : MonoBehaviour
 			}
 
 		}
-		foreach (GameObject e in benemies) {
-			if (Vector3.Distance (e.transform.position, transform.position) <= e.GetComponent<UnityEngine.AI.NavMeshAgent> ().stoppingDistance && e != null) {
-				transform.LookAt (new Vector3 (e.transform.position.x, e.transform.position.y - 0.15f, e.transform.position.z));
+		foreach (GameObject benemy in benemies) {
+			if (Vector3.Distance (benemy.transform.position, transform.position) <= benemy.GetComponent<UnityEngine.AI.NavMeshAgent> ().stoppingDistance && benemy != null) {
+				transform.LookAt (new Vector3 (benemy.transform.position.x, benemy.transform.position.y - 0.15f, benemy.transform.position.z));
 
 			}
 

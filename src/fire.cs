@@ -43,10 +43,10 @@ public class fire : MonoBehaviour {
         transform.gameObject.GetComponent<TargetDefiner>().enabled = true;
         // Measured from the shot: TargetDefiner turns off after 1 s, and idle resumes after 2 s.
         StartCoroutine("fireEnd");
-        StartCoroutine("firestart");
+        StartCoroutine("targetOff");
     }
 
-    IEnumerator firestart() {
+    IEnumerator targetOff() {
 
         yield return new WaitForSeconds(1);
         transform.gameObject.GetComponent<TargetDefiner>().enabled = false;

@@ -39,7 +39,7 @@ public class firekill : MonoBehaviour {
             hit.gameObject.GetComponent<Animation>().Play("death");
             // The coroutine runs on this projectile, so destroying it within 3 s leaves Dialog
             // unset.
-            StartCoroutine("levelFeil");
+            StartCoroutine("levelFail");
             hit.gameObject.GetComponent<CharterScript>().enabled = false;
         }
 
@@ -57,7 +57,7 @@ public class firekill : MonoBehaviour {
     }
 
 
-    IEnumerator levelFeil()
+    IEnumerator levelFail()
     {
         yield return new WaitForSeconds(3);
         Dialog = true;
