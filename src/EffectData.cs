@@ -7,12 +7,12 @@ public class EffectData
 	public GameObject m_goEffect;
 	public bool m_bFoldoutOpen = true;
 	public bool m_bTransformFoldout = true;
-	public Vector3 m_goPos = new Vector3(0, 0, 0);
-	public Vector3 m_goRotation = new Vector3(0, 0, 0);
+	public Vector3 m_goPos = Vector3.zero;
+	public Vector3 m_goRotation = Vector3.zero;
 	/// <summary>
 	/// Scale defaults to one, so an untouched entry keeps its native size.
 	/// </summary>
-	public Vector3 m_goScale = new Vector3(1, 1, 1);
+	public Vector3 m_goScale = Vector3.one;
 	public int m_SortingLayerID;
 	public int m_SortingOrder;
 	public bool m_bSortingFoldout = true;

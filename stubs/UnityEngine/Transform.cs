@@ -71,6 +71,9 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 zero => new Vector3(0, 0, 0);
+		public static Vector3 one => new Vector3(1, 1, 1);
+
 		public static float Distance(Vector3 a, Vector3 b) =>
 			(float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
 
