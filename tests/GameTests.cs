@@ -9,9 +9,10 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, through the level that the example builds from the game's scripts.
+/// One test for each thing the game does, through the level that the example builds from the
+/// game's scripts.
 /// </summary>
-public class JobTests
+public class GameTests
 {
 	static Level Started()
 	{
